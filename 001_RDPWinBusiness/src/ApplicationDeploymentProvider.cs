@@ -1,0 +1,20 @@
+using System;
+using System.Deployment.Application;
+using System.Diagnostics.CodeAnalysis;
+
+namespace RDPWin.Business
+{
+    [ExcludeFromCodeCoverage]
+    internal class ApplicationDeploymentProvider : IApplicationDeploymentProvider
+    {
+        public bool IsNetworkDeployed
+        {
+            get { return ApplicationDeployment.IsNetworkDeployed; }
+        }
+
+        public Uri ActiviationUri
+        {
+            get { return ApplicationDeployment.CurrentDeployment.ActivationUri; }
+        }
+    }
+}

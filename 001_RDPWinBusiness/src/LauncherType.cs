@@ -1,0 +1,8 @@
+namespace RDPWin.Business
+{
+    internal enum LauncherType
+    {
+        Mstsc,
+        Putty
+    }
+}

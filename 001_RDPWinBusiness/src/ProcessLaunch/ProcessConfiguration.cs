@@ -1,0 +1,6 @@
+namespace RDPWin.Business.ProcessLaunch
+{
+    internal class ProcessConfiguration : ConfigurationBase
+    {
+    }
+}
