@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Collections.Generic;
 
 static class Program
 {
@@ -14,9 +15,8 @@ static class Program
     [STAThread]
     static void Main(string[] args)
     {
-        Console.WriteLine("mstsc: switch " + (args.Length > 1 ? args[0] : "(none)"));
         string[] lines = File.ReadAllLines(args.Last());
-        StringBuilder printout = new StringBuilder();
+        List<string> printout = new List<string> { "switch " + (args.Length > 1 ? args[0] : "(none)") };
         foreach (string line in lines)
         {
             string shown = line;
@@ -26,10 +26,9 @@ static class Program
                 byte[] encrypted = Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
                 shown = "password (decrypted): " + Encoding.Unicode.GetString(ProtectedData.Unprotect(encrypted, null, DataProtectionScope.CurrentUser));
             }
-            Console.WriteLine("mstsc: " + shown);
-            printout.AppendLine(shown);
+            printout.Add(shown);
         }
         string computer = lines.First(line => line.StartsWith("full address:s:")).Substring("full address:s:".Length);
-        StubWindow.Show(computer, printout.ToString());
+        StubWindow.Show("mstsc", computer, printout);
     }
 }

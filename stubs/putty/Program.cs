@@ -4,7 +4,7 @@
 using System;
 using System.IO;
 using System.IO.Pipes;
-using System.Text;
+using System.Collections.Generic;
 
 static class Program
 {
@@ -15,24 +15,20 @@ static class Program
         int port = Array.IndexOf(args, "-P");
         string pipePath = args[piped + 1];
         string target = args[piped + 2];
-        StringBuilder printout = new StringBuilder();
-        printout.AppendLine("ssh " + target + (port < 0 ? " (default port)" : " port " + args[port + 1]));
+        List<string> printout = new List<string>();
+        printout.Add("ssh " + target + (port < 0 ? " (default port)" : " port " + args[port + 1]));
         using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", pipePath.Substring(pipePath.LastIndexOf('\\') + 1), PipeDirection.In))
         {
             pipe.Connect(10000);
             StreamReader reader = new StreamReader(pipe);
-            printout.AppendLine("password " + reader.ReadLine());
+            printout.Add("password " + reader.ReadLine());
             string keyFile = reader.ReadLine();
             if (keyFile != null)
             {
-                printout.AppendLine("key file " + keyFile + (File.Exists(keyFile) ? " (exists)" : " (missing)"));
-                printout.AppendLine("passphrase " + reader.ReadLine());
+                printout.Add("key file " + keyFile + (File.Exists(keyFile) ? " (exists)" : " (missing)"));
+                printout.Add("passphrase " + reader.ReadLine());
             }
         }
-        foreach (string line in printout.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
-        {
-            Console.WriteLine("putty: " + line);
-        }
-        StubWindow.Show(target + " - PuTTY", printout.ToString());
+        StubWindow.Show("putty", target + " - PuTTY", printout);
     }
 }
