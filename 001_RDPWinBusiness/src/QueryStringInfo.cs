@@ -30,8 +30,9 @@ namespace RDPWin.Business
                 foreach (string key in nameValuePairs.AllKeys)
                 {
                     // Repeated parameters arrive here already joined with commas. A token with no
-                    // '=' has a null key, and Add throws on it.
-                    Add(key, nameValuePairs[key]);
+                    // '=' has a null key; it names no parameter and is skipped.
+                    if (key != null)
+                        Add(key, nameValuePairs[key]);
                 }
                 // When the link came from command-line arguments, ActivatedUri stays null.
                 ActivatedUri = null;
@@ -46,7 +47,8 @@ namespace RDPWin.Business
                 NameValueCollection nameValuePairs = HttpUtility.ParseQueryString(ActivatedUri.Query);
                 foreach (string key in nameValuePairs.AllKeys)
                 {
-                    Add(key,nameValuePairs[key]);
+                    if (key != null)
+                        Add(key,nameValuePairs[key]);
                 }
             }
 
