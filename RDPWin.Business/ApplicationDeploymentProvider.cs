@@ -12,7 +12,7 @@ namespace RDPWin.Business
             get { return ApplicationDeployment.IsNetworkDeployed; }
         }
 
-        public Uri ActiviationUri
+        public Uri ActivationUri
         {
             get { return ApplicationDeployment.CurrentDeployment.ActivationUri; }
         }

@@ -9,6 +9,6 @@ namespace RDPWin.Business
         /// QueryStringInfo reads this only when there are no command-line arguments; its Query
         /// supplies the parameters.
         /// </summary>
-        Uri ActiviationUri { get; }
+        Uri ActivationUri { get; }
     }
 }

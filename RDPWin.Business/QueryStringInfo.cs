@@ -40,9 +40,9 @@ namespace RDPWin.Business
             else
             {
                 // With no arguments, the parameters come from the deployment activation URI; a
-                // null ActiviationUri would throw on .Query.
+                // null ActivationUri would throw on .Query.
                 IApplicationDeploymentProvider applicationDeploymentProvider = IoC.IoC.Resolve<IApplicationDeploymentProvider>();
-                ActivatedUri = applicationDeploymentProvider.ActiviationUri;
+                ActivatedUri = applicationDeploymentProvider.ActivationUri;
 
                 NameValueCollection nameValuePairs = HttpUtility.ParseQueryString(ActivatedUri.Query);
                 foreach (string key in nameValuePairs.AllKeys)
