@@ -19,8 +19,7 @@ namespace RDPWin.Business.Putty
             // to PuTTY.
             if (launcherConfiguration.ContainsKey("port"))
             {
-                int port = _keyManagement.Decrypt<int>(launcherConfiguration["port"]);
-                puttyConfiguration.Port = port;
+                puttyConfiguration.Port = _keyManagement.Decrypt<int>(launcherConfiguration["port"]);
             }
 
             if(launcherConfiguration.ContainsKey("sshprivatekey"))

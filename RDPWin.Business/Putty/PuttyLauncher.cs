@@ -37,7 +37,7 @@ namespace RDPWin.Business.Putty
             _downloadFileGroupProvider.DownloadFileGroupIfNeeded("PuTTY");
             
             // this needs to be reset before writing the pipe so that we do not risk completing the cleanup thread (which would reset event) before we reset it
-            RDPWin.Business.Mstsc.ExitConditions.PuTTYCleanupHandle.Reset();
+            ExitConditions.PuTTYCleanupHandle.Reset();
 
             // Key bytes exist only if the link supplied valid base64. In that case the key file is
             // written before the pipe, so its path can be sent through the pipe.
