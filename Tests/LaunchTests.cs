@@ -12,14 +12,14 @@ using Xunit;
 namespace RDPWin.Tests
 {
     /// <summary>
-    /// Each job as a user starts it: a link made by the server's stand-in, given to RDPWin.exe.
+    /// Each launch as a user starts it: a link made by the server's stand-in, given to RDPWin.exe.
     /// </summary>
-    public class JobTests : IClassFixture<Launches>
+    public class LaunchTests : IClassFixture<Launches>
     {
         private static readonly string[] Desktop = { "computer=server1", "username=alice", "password=p@ss word", "domain=CORP", "clipboard=true", "drive=true", "print=false" };
         private readonly Launches _launches;
 
-        public JobTests(Launches launches)
+        public LaunchTests(Launches launches)
         {
             _launches = launches;
         }
